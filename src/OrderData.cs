@@ -2,7 +2,6 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using Ats.Core;
 using BririDex.Contracts.Entity.Log;
-using BririDex.Contracts.Trading;
 
 namespace BririDex.Contracts.Entity
 {

@@ -6,7 +6,7 @@ namespace BririDex.Contracts.Entity.Log
     /// BuyAbleBalance is double while the other amounts are decimal, so combining them needs an
     /// explicit cast.
     /// </summary>
-    public class LogAccount : AbstractAccount
+    public partial class LogAccount : AbstractAccount
     {
         /// <summary>
         /// AccountControl is created here, so a new account never has a null control. It starts

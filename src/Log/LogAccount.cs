@@ -4,7 +4,7 @@ using System.ComponentModel.DataAnnotations;
 
 namespace BririDex.Contracts.Entity.Log
 {
-    public class LogAccount : AbstractAccount
+    public partial class LogAccount : AbstractAccount
     {
         #region properties
         /// <summary>
