@@ -49,7 +49,7 @@ namespace BririDex.Contracts.Entity
         /// <summary>
         /// 账户资金 可用金额
         /// </summary>
-        public decimal Available { get; set; }
+        public override decimal Available { get; set; }
 
         /// <summary>
         /// Funds on a futures account are tracked through FrozenMargin and FrozenCommission rather

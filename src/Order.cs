@@ -370,8 +370,16 @@ namespace BririDex.Contracts.Entity
         public double MaxOrderVolume { get; set; }
         public double MaxSubmittedOrderVolume { get; set; }
 
+        /// <summary>
+        /// Stays null until the first AddChild.
+        /// </summary>
+        public ICollection<ChildOrder> ChildOrders { get; set; }
+
         public void AddChild(ChildOrder childOrd)
         {
+            if (ChildOrders == null) ChildOrders = new List<ChildOrder>();
+
+            ChildOrders.Add(childOrd);
         }
     }
 
@@ -486,7 +494,7 @@ namespace BririDex.Contracts.Entity
 
         public void Remove(Order order)
         {
-            var i = list.BinarySearch(order);
+            var i = list.IndexOf(order);
             if (i >= 0)
                 list.RemoveAt(i);
         }

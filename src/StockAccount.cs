@@ -37,7 +37,7 @@ namespace BririDex.Contracts.Entity
             set { frozenMargin = value; }
         }
 
-        public decimal Available
+        public override decimal Available
         {
             get { return available; }
             set { available = value; }
