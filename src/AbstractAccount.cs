@@ -29,11 +29,12 @@ namespace BririDex.Contracts.Entity
             }
             set
             {
-                // Only a different collection instance updates the map. The map is added to and
-                // never cleared, so entries from an earlier collection remain.
+                // Only a different collection instance updates the map. The map is cleared first,
+                // so entries from an earlier collection do not remain.
                 if (positions != value)
                 {
                     positions = value;
+                    positionMap?.Clear();
                     if (positions != null)
                     {
                         if (positionMap == null)

@@ -6,13 +6,12 @@ namespace BririDex.Contracts.Entity
     public class EntityHelper
     {
         /// <summary>
-        /// Trading counts as completed here together with Canceled and Traded; any other status is
+        /// Canceled and Traded count as completed here; any other status, Trading among them, is
         /// treated as still open.
         /// </summary>
         public static bool IsCompleted(EnumMQOrderStatus orderStatus)
         {
             return orderStatus == EnumMQOrderStatus.Canceled
-                               || orderStatus == EnumMQOrderStatus.Trading
                                || orderStatus == EnumMQOrderStatus.Traded;
         }
 

@@ -33,14 +33,14 @@ namespace BririDex.Contracts.Entity
             set
             {
                 trades = value;
+                tradeMap?.Clear();
                 if (trades != null)
                 {
                     if (tradeMap == null)
                         tradeMap = new Dictionary<Guid, Trade>();
 
-                    // Dictionary.Add throws ArgumentException when an Id is already in the map,
-                    // whether it appears twice in the assigned collection or was mapped by an
-                    // earlier assignment.
+                    // Dictionary.Add throws ArgumentException when an Id appears twice in the
+                    // assigned collection. Ids mapped by an earlier assignment are cleared first.
                     foreach (Trade trade in trades)
                         tradeMap.Add(trade.Id, trade);
                 }
@@ -159,7 +159,7 @@ namespace BririDex.Contracts.Entity
 
         public void AddTrade(Trade trade)
         {
-            if (Status == EnumMQOrderStatus.Cancelled || Status == EnumMQOrderStatus.Cancelled)
+            if (Status == EnumMQOrderStatus.Cancelled || Status == EnumMQOrderStatus.Error)
                 throw new BusinessException("Invalid order status");
 
             if (Trades == null)
@@ -168,8 +168,8 @@ namespace BririDex.Contracts.Entity
             if (tradeMap == null)
                 tradeMap = new Dictionary<Guid, Trade>();
 
-            // A trade Id is counted only once, so ComputedVolumeTraded is not inflated when the
-            // same fill is delivered twice.
+            // A trade Id is counted and kept only once, so neither ComputedVolumeTraded nor Trades
+            // grows when the same fill is delivered twice.
             if (!tradeMap.ContainsKey(trade.Id))
             {
                 tradeMap.Add(trade.Id, trade);
@@ -189,9 +189,8 @@ namespace BririDex.Contracts.Entity
                 }
                 // The order counts as synced only once the trades alone make it complete.
                 IsSyncedFromBroker = IsCompleted;
+                Trades.Add(trade);
             }
-
-            Trades.Add(trade);
         }
 
         public static Order CreateOrder(Ats.Core.Order phyOrder, Portfolio portfolio)
@@ -354,9 +353,9 @@ namespace BririDex.Contracts.Entity
         {
             get
             {
-                // Futures whose instrument id contains "IF" are divided additionally by 300.
-                // Either branch throws DivideByZeroException while VolumeTraded is 0, and the
-                // result is rounded to 3 decimals.
+                // Futures whose instrument id contains "IF" are divided additionally by 300. The
+                // price is 0 while VolumeTraded is 0, and the result is rounded to 3 decimals.
+                if (VolumeTraded == 0) return 0;
                 if ((OrderData.InstrumentId.Contains("IF")) && (OrderData.InstrumentType == EnumMarket.Future))
                 {
                     return Math.Round(BalanceTraded / VolumeTraded / 300, 3);

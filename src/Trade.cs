@@ -197,7 +197,7 @@ namespace BririDex.Contracts.Entity
             if (trade == null)
             {
                 // Decimal values are turned back into double and may lose precision. FundUnit is
-                // filled from the order's user id, not from Channel.FundUnit.
+                // filled from Channel.FundUnit.
                 trade = new Ats.Core.Trade()
                 {
                     GUID = Id.ToString(),
@@ -213,7 +213,7 @@ namespace BririDex.Contracts.Entity
                     OpenOrClose = OpenOrClose,
                     TradeBalance = Convert.ToDouble(TradeBalance),
                     TradeTime = TradeTime,
-                    FundUnit = UserId.ToString(),
+                    FundUnit = Channel.FundUnit,
                     Volume = Volume
                 };
             }

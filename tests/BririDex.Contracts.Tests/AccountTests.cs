@@ -28,6 +28,10 @@ namespace BririDex.Contracts.Tests
 
             Assert.False(account.AddPosition(new Entity.Position { InstrumentId = "600000.SH" }));
             Assert.True(account.AddPosition(new Entity.Position { InstrumentId = "600036.SH" }));
+
+            account.Positions = new List<Entity.Position> { new Entity.Position { InstrumentId = "600036.SH" } };
+
+            Assert.True(account.AddPosition(new Entity.Position { InstrumentId = "600000.SH" }));
         }
 
         [Fact]

@@ -17,6 +17,7 @@ namespace BririDex.Contracts.Tests
         public void ParentOrder_SplitsIntoChildrenAndGivesItsAveragePrice()
         {
             var parent = Parent();
+            Assert.Equal(0m, parent.AvgTradePrice);
             parent.BalanceTraded = 1050m;
             parent.VolumeTraded = 100;
 

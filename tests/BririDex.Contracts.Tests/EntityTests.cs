@@ -19,10 +19,10 @@ namespace BririDex.Contracts.Tests
         }
 
         [Fact]
-        public void IsCompleted_CountsCanceledTradingAndTraded()
+        public void IsCompleted_CountsCanceledAndTradedButNotTrading()
         {
             Assert.True(EntityHelper.IsCompleted(EnumMQOrderStatus.Canceled));
-            Assert.True(EntityHelper.IsCompleted(EnumMQOrderStatus.Trading));
+            Assert.False(EntityHelper.IsCompleted(EnumMQOrderStatus.Trading));
             Assert.True(EntityHelper.IsCompleted(EnumMQOrderStatus.Traded));
             Assert.False(EntityHelper.IsCompleted(EnumMQOrderStatus.Submitted));
         }

@@ -63,6 +63,8 @@ namespace BririDex.Contracts.Tests
             order.AddTrade(Fixtures.Trade(order, 4, guid: first.Id.ToString()));
 
             Assert.True(order.HasTrade(first.Id));
+            Assert.Single(order.Trades);
+            order.Trades = new List<Entity.Trade>(order.Trades);
             Assert.Equal(4, order.ComputedVolumeTraded);
             Assert.Equal(4, order.VolumeTraded);
             Assert.Equal(14m, order.BalanceTraded);
@@ -147,7 +149,7 @@ namespace BririDex.Contracts.Tests
             Assert.Equal(order.OrderId, engineTrade.OrderGUID);
             Assert.Equal(2.5, engineTrade.Price);
             Assert.Equal("INV01", engineTrade.InvestorID);
-            Assert.Equal(order.OrderData.User.Id.ToString(), engineTrade.FundUnit);
+            Assert.Equal("INV01#BRK#F100", engineTrade.FundUnit);
         }
 
         [Fact]
