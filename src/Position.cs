@@ -15,13 +15,13 @@ namespace BririDex.Contracts.Entity
         /// </summary>
         private IList<PositionDetail> details;
         /// <summary>
-        /// The backing fields follow the persisted properties below; Details is backed by details1,
-        /// not by the details list above.
+        /// The backing fields follow the persisted properties below; Details is backed by
+        /// positionDetails, not by the details list above.
         /// </summary>
         private Contracts.Entity.Log.LogAccount logAccount;
         private Contracts.Entity.Phy.PhyAccount phyAccount;
         private DateTime openTime;
-        private ICollection<PositionDetail> details1;
+        private ICollection<PositionDetail> positionDetails;
         private string instrumentId;
         private int volume;
 
@@ -70,8 +70,8 @@ namespace BririDex.Contracts.Entity
 
         public virtual ICollection<PositionDetail> Details
         {
-            get { return details1; }
-            set { details1 = value; }
+            get { return positionDetails; }
+            set { positionDetails = value; }
         }
 
         [Required]
