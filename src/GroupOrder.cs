@@ -18,7 +18,6 @@ namespace BririDex.Contracts.Entity
         /// </summary>
         public GroupOrder()
         {
-            this.InsertTime = DateTime.Now; ;
             OrderStatus = EnumMQOrderStatus.Pending;
             this.InsertTime = DateTime.Now;
             this.FinishTime = DateTime.Now;
