@@ -125,7 +125,7 @@ namespace BririDex.Contracts.Entity
             // OrderData.Channel and OrderData.User must be set, otherwise building the gateway
             // order throws NullReferenceException. Decimal fields are converted to double here.
             var channel = this.OrderData.Channel;
-            var phyOrder = new Ats.Core.Order
+            return new Ats.Core.Order
             {
                 GUID = this.OrderId,
                 InstrumentID = this.OrderData.InstrumentId,
@@ -149,7 +149,6 @@ namespace BririDex.Contracts.Entity
                 VolumeTraded = this.VolumeTraded,
                 OrderRejectReason = RejectReason
             };
-            return phyOrder;
         }
 
         public bool HasTrade(Guid tradeId)
@@ -204,7 +203,7 @@ namespace BririDex.Contracts.Entity
             if (user == null)
                 throw new BusinessException($"用户{phyOrder.UserID}不存在");
 
-            var order = new Order()
+            return new Order()
             {
                 Id = (phyOrder.GUID == "") ? Guid.NewGuid() : new Guid(phyOrder.GUID),
                 PriceType = phyOrder.PriceType,
@@ -230,8 +229,6 @@ namespace BririDex.Contracts.Entity
                 Volume = phyOrder.Volume,
                 VolumeTraded = phyOrder.VolumeTraded
             };
-
-            return order;
         }
     }
 

@@ -134,7 +134,7 @@ namespace BririDex.Contracts.Entity
         /// </summary>
         public Ats.Core.Position GetPosition()
         {
-            Ats.Core.Position position = new Ats.Core.Position
+            return new Ats.Core.Position
             {
                 Volume = this.Volume,
                 EnableVolume = this.EnableVolume,
@@ -142,8 +142,6 @@ namespace BririDex.Contracts.Entity
                 Price = Convert.ToDouble(this.Price),
                 PositionCost = Convert.ToDouble(this.PositionCost),
             };
-
-            return position;
         }
     }
 

@@ -163,7 +163,7 @@ namespace BririDex.Contracts.Entity
         {
             // The entity takes its Id from the core GUID, so both sides share one identity. A GUID
             // that is not a valid Guid string throws here.
-            Trade newTrade = new Trade
+            return new Trade
             {
                 trade = trade,
                 Order = order,
@@ -173,7 +173,6 @@ namespace BririDex.Contracts.Entity
                 TradeTime = trade.TradeTime,
                 Volume = trade.Volume
             };
-            return newTrade;
         }
 
         /// <summary>
