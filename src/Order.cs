@@ -280,21 +280,21 @@ namespace BririDex.Contracts.Entity
         {
             // The text is built for logging and shows the final state flag, status, Id and the
             // derived volume figures.
-            var x = GetType().Name + ":";
+            var text = GetType().Name + ":";
             if (IsFinished)
-                x += "终态";
+                text += "终态";
             else
-                x += "非终态";
+                text += "非终态";
 
 
-            x += "[" + Status + "]";
-            x += "ID=[" + Id + "]";
-            x += "总量=" + Volume;
-            x += ",成交=" + VolumeTraded;
-            x += ",额度=" + VolumeAvailable;
-            x += ",提交=" + VolumeSubmit;
-            x += ",挂单=" + VolumePending;
-            return x;
+            text += "[" + Status + "]";
+            text += "ID=[" + Id + "]";
+            text += "总量=" + Volume;
+            text += ",成交=" + VolumeTraded;
+            text += ",额度=" + VolumeAvailable;
+            text += ",提交=" + VolumeSubmit;
+            text += ",挂单=" + VolumePending;
+            return text;
         }
     }
 
